@@ -1,0 +1,106 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// Button that plays a sound, pulses, clears effects and loads the named scene, optionally raising
+/// saved progress first.
+/// </summary>
+public class nextScene : MonoBehaviour {
+
+  // Use this for initialization
+  public string nameLever;
+  public AudioClip soundOnClick;
+  public bool useLoad;
+  public float DelayTime;
+  public GameObject[] thing2Destroy;
+  public bool UpdateLevel;
+  public int LevelToUnlock;
+  public bool autoPlay = true;
+
+  void Start () {
+    // Auto play fires on Start with no touch, so a scene can move on by itself after DelayTime.
+    if (nameLever != null && autoPlay) {
+      if (soundOnClick != null) AudioSource.PlayClipAtPoint (soundOnClick, transform.position);
+      StartCoroutine (LoadLever());
+    }
+    else {
+
+    }
+  }
+  
+  // Update is called once per frame
+  void Update () {
+  }
+
+  void OnMouseDown () {
+    if (nameLever != null) {
+      if (soundOnClick != null) AudioSource.PlayClipAtPoint (soundOnClick, transform.position);
+      if (GetComponent<SpriteRenderer>() != null) {
+        SpriteRenderer S = GetComponent<SpriteRenderer>();
+        // Lifts the button and its direct children 10 sorting steps so they draw above the rest
+        // while it pulses.
+        S.sortingOrder += 10;
+      }
+      foreach (Transform g in transform) {
+        SpriteRenderer T = g.GetComponent<SpriteRenderer> ();
+        if (T != null) {
+          T.sortingOrder += 10;
+        }
+      }
+      StartCoroutine (LoadLever());
+    }
+    else {
+      Debug.Log ("NO NAME LEVER");
+    }
+  }
+
+  public void OnClick () {
+    Debug.Log ("On Click");
+    OnMouseDown ();
+  }
+
+  public void TestClick () {
+    Debug.Log ("You're test");
+  }
+
+  IEnumerator LoadLever () {
+    yield return new WaitForSeconds (DelayTime);
+      // Pulses up to 1.2 times size and back for the second before loading.
+      iTween.ScaleTo(gameObject , iTween.Hash ("scale" , Vector3.one * 1.2f , "time" , 1 , "looptype" , iTween.LoopType.pingPong));
+    yield return new WaitForSeconds (1);
+    // Particles and objects tagged par are removed before the switch so none show during loading.
+    var temp = GameObject.FindGameObjectsWithTag ("par");
+    foreach (GameObject g in temp) {
+      Destroy (g);
+    }
+    var temp1 = FindObjectsOfType(typeof(ParticleSystem)) as ParticleSystem[];
+    foreach (ParticleSystem g in temp1) {
+      Destroy (g.gameObject);
+    }
+    foreach (GameObject g in thing2Destroy) {
+      Destroy (g);
+    }
+
+
+    // Progress is saved before the load, so it stays even if the load is slow.
+    if (UpdateLevel) {
+      doUpdateLevel ();
+    }
+    if (useLoad) {
+      GameManager.LoadLevel (nameLever);
+    }
+    else {
+      // Without useLoad the scene loads directly by name, skipping the game manager.
+      Application.LoadLevel (nameLever);
+   }
+
+
+  }
+  private void doUpdateLevel () {
+    int current = PlayerPrefs.GetInt ("Level");
+    if (current < LevelToUnlock) {
+      PlayerPrefs.SetInt ("Level" , LevelToUnlock);
+      PlayerPrefs.Save ();
+    }
+  }
+}
