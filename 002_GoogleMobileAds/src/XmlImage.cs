@@ -60,6 +60,8 @@ public class XmlImage : MonoBehaviour {
 		}
 	}
 
+	void OnMouseDown(){ gotoLink (); }
+
 	void DestroyXmlImage(){
 		Destroy (this.gameObject);
 	}
