@@ -70,18 +70,19 @@ public class ClearDust : CanEraseable {
       iTween.MoveTo(checker , iTween.Hash ("position" , Vector3.left * 5 , "time" , 1 , "oncomplete" , "onEnd" , "oncompletetarget" , gameObject,"delay" , 1));
     }
 
-    // Destroying here before the tween ends means onEnd is never called, so the checker is not
-    // destroyed.
-    if (DelMeWhenEnd) {
+    // With the checker sliding away, this object waits for onEnd, the tween's target, to go.
+    if (DelMeWhenEnd && !DelCheckerWhenEnd) {
       Destroy(gameObject);
     }
   }
 
   /// <summary>
-  /// Clear mode hides and removes this component, while fill mode leaves the filled layer visible.
+  /// Clear mode hides and removes this component, while fill mode leaves the filled layer visible,
+  /// unless DelMeWhenEnd removes it.
   /// </summary>
   private void onEnd () {
     Destroy (checker.gameObject);
+    if (DelMeWhenEnd) Destroy (gameObject);
     if (canClear) {
       gameObject.SetActive (false);
       Destroy (this);

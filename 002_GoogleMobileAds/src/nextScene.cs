@@ -16,10 +16,11 @@ public class nextScene : MonoBehaviour {
   public bool UpdateLevel;
   public int LevelToUnlock;
   public bool autoPlay = true;
+  private bool isLoading;
 
   void Start () {
     // Auto play fires on Start with no touch, so a scene can move on by itself after DelayTime.
-    if (nameLever != null && autoPlay) {
+    if (!string.IsNullOrEmpty (nameLever) && autoPlay) {
       if (soundOnClick != null) AudioSource.PlayClipAtPoint (soundOnClick, transform.position);
       StartCoroutine (LoadLever());
     }
@@ -33,7 +34,9 @@ public class nextScene : MonoBehaviour {
   }
 
   void OnMouseDown () {
-    if (nameLever != null) {
+    // One load at a time: taps while it is pending are ignored.
+    if (isLoading) return;
+    if (!string.IsNullOrEmpty (nameLever)) {
       if (soundOnClick != null) AudioSource.PlayClipAtPoint (soundOnClick, transform.position);
       if (GetComponent<SpriteRenderer>() != null) {
         SpriteRenderer S = GetComponent<SpriteRenderer>();
@@ -64,6 +67,7 @@ public class nextScene : MonoBehaviour {
   }
 
   IEnumerator LoadLever () {
+    isLoading = true;
     yield return new WaitForSeconds (DelayTime);
       // Pulses up to 1.2 times size and back for the second before loading.
       iTween.ScaleTo(gameObject , iTween.Hash ("scale" , Vector3.one * 1.2f , "time" , 1 , "looptype" , iTween.LoopType.pingPong));
