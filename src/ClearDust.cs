@@ -47,14 +47,14 @@ public class ClearDust : CanEraseable {
   private void EndStep () {
     // Guards against a second finish, since both clear and fill can report completion.
     if (isDone) return;
-    checkClearnDoneNNext C = checker.GetComponent<checkClearnDoneNNext> ();
-    if (C != null) {
-      C.OnShow ();
+    checkClearnDoneNNext next = checker.GetComponent<checkClearnDoneNNext> ();
+    if (next != null) {
+      next.OnShow ();
     }
     // With a counter on the checker, each finished dust adds one, and the step only completes once
     // numOfDust of them have reported.
-    ClearnDustAddIn T = checker.GetComponent<ClearnDustAddIn> ();
-    if (T != null && !T.canDel ()) {
+    ClearnDustAddIn counter = checker.GetComponent<ClearnDustAddIn> ();
+    if (counter != null && !counter.canDel ()) {
       return;
     }
     isDone = true;

@@ -5,10 +5,10 @@ using UnityEngine;
 /// </summary>
 public class ClearnDustAddIn : MonoBehaviour {
   public int numOfDust = 1;
-  private int temp;
+  private int doneCount;
 	// Use this for initialization
 	void Start () {
-    temp = 0;
+    doneCount = 0;
 	}
 	
 	// Update is called once per frame
@@ -20,8 +20,8 @@ public class ClearnDustAddIn : MonoBehaviour {
   /// returns true.
   /// </summary>
   public bool canDel () {
-    temp++;
-    if (temp < numOfDust) return false;
+    doneCount++;
+    if (doneCount < numOfDust) return false;
     return true;
   }
 }

@@ -24,8 +24,8 @@ public class LoadLevelChoose : MonoBehaviour {
     if (GetComponent<SpriteRenderer>() != null)GetComponent<SpriteRenderer>().color = Color.gray;
     // Only direct children are greyed, not deeper descendants.
     foreach (Transform g in transform) {
-      SpriteRenderer T = g.GetComponent<SpriteRenderer>();
-      if (T != null) T.color = Color.gray;
+      SpriteRenderer sr = g.GetComponent<SpriteRenderer>();
+      if (sr != null) sr.color = Color.gray;
     }
   }
 }

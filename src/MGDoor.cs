@@ -40,7 +40,7 @@ public class MGDoor : MonoBehaviour {
     if (sr.sprite == closeS) {
       // With nothing inside, opening allows dropping items; it picks the drop area by which colour
       // item is still hidden.
-      if (noChildRun()) {
+      if (noActiveChild()) {
         sr.sprite = openS;
         // If item one is already shown, the door just opens and no drop area is enabled.
         if (!itemColor1.GetComponent<SpriteRenderer>().enabled) {
@@ -56,7 +56,7 @@ public class MGDoor : MonoBehaviour {
         }
       }
       else {        
-        // Requires at least one active child here, which holds since noChildRun was false.
+        // Requires at least one active child here, which holds since noActiveChild was false.
         getActiveChild (transform).collider2D.enabled = true;
         if (onDoor1.collider2D.enabled) {
           store1.collider2D.enabled = true;
@@ -72,7 +72,7 @@ public class MGDoor : MonoBehaviour {
     else {
       sr.sprite = closeS;
       // Closing with something inside enables the start button.
-      if (!noChildRun()) {
+      if (!noActiveChild()) {
         
         MGButton.collider2D.enabled = true;
       }
@@ -83,7 +83,7 @@ public class MGDoor : MonoBehaviour {
     collider2D.enabled = false;
   }
 
-  private bool noChildRun () {
+  private bool noActiveChild () {
     foreach (Transform t in transform) {
       if (t.gameObject.activeSelf ) {
         return false;

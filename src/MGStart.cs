@@ -30,7 +30,7 @@ public class MGStart : MonoBehaviour {
   void OnMouseDown () {
     if (touchSound != null) AudioSource.PlayClipAtPoint(touchSound , Vector3.zero);
     //on
-    if (!noChildRun()) {
+    if (!noActiveChild()) {
       
       // Runs once per child of the first active door child, so each such child gets its own shake
       // and its own scheduled nextStep.
@@ -61,7 +61,7 @@ public class MGStart : MonoBehaviour {
     audio.Stop ();
   }
 
-  private bool noChildRun () {
+  private bool noActiveChild () {
     foreach (Transform t in doorTrans.transform) {
       if (t.gameObject.activeSelf ) {
         return false;

@@ -57,12 +57,12 @@ public class MoveEffect : MonoBehaviour {
   /// After the move, the reached spot becomes the drag home and any collider hint is reset.
   /// </summary>
   private void onC () {
-    Drag temp = GetComponent<Drag>();
-    if (temp != null) {
-      temp.setStartPoint(transform.localPosition);
+    Drag drag = GetComponent<Drag>();
+    if (drag != null) {
+      drag.setStartPoint(transform.localPosition);
     }
-    ColliderHint C = GetComponent<ColliderHint> ();
-    if (C != null) C.Reset ();
+    ColliderHint hint = GetComponent<ColliderHint> ();
+    if (hint != null) hint.Reset ();
   }
 
   // Update is called once per frame

@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class RotationEffect : MonoBehaviour {
   public bool playOnClick;
-  private Vector3 startRotaion;
+  private Vector3 startRotation;
   public Vector3 targetRotation;
   public float time;
   public float delay;

@@ -20,14 +20,14 @@ public class SwimVN : MonoBehaviour {
 
   void OnMouseDown () {
     targetRotation = new Vector3 (0 , 0 , 10);
-    Ro ();
+    Rotate ();
     iTween.MoveTo(waterObject , endPos.position , 5);
     // One use only: the collider stays off afterwards.
     collider2D.enabled = false;
     Invoke ("Next" , 3);
   }
 
-  private void Ro () {
+  private void Rotate () {
     iTween.RotateTo (gameObject , iTween.Hash ("rotation" , targetRotation , "time" , 1 , "delay" , 0 ,"easetype" , iTween.EaseType.linear));
   }
 

@@ -25,19 +25,19 @@ public class VoiNuoc : MonoBehaviour {
             targetRotation = new Vector3(0, 0, 10f);
             if (nextThing != null)
                 nextThing.SetActive(true);
-            Ro();
+            Rotate();
             collider2D.enabled = false;
         } else
         {
             nuoc.SetActive(false);
             targetRotation = new Vector3(0, 0, -10f);
-            Ro();
+            Rotate();
         }
     }
     /// <summary>
     /// The rotation is absolute: 10 degrees on z when on and -10 when off, linear over 1 second.
     /// </summary>
-    void Ro()
+    void Rotate()
     {
         iTween.RotateTo(gameObject, iTween.Hash("rotation", targetRotation, "time", 1, "delay", 0, "easetype", iTween.EaseType.linear));
     }

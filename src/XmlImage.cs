@@ -7,7 +7,7 @@ using UnityEngine;
 public class XmlImage : MonoBehaviour {
 	public SpriteRenderer myXmlImage;
 	public bool isFirst;
-	private TestConnect Testconnect;
+	private TestConnect testConnect;
 	private LoadXmlImage loadXmlImage;
     // Use this for initialization
     void Awake()
@@ -16,13 +16,13 @@ public class XmlImage : MonoBehaviour {
 		// missing, Find returns null and this throws.
 		if (isFirst) {
 			loadXmlImage = GameObject.Find ("LoadAdsApp").GetComponent<LoadXmlImage> ();
-			Testconnect = GameObject.Find ("LoadAdsApp").GetComponent<TestConnect> ();
+			testConnect = GameObject.Find ("LoadAdsApp").GetComponent<TestConnect> ();
 			// Without an internet connection the image is hidden in Awake, before it is ever
 			// shown.
-			if (Testconnect.InternetConnect () == false || Testconnect.Connected == false) {
+			if (testConnect.InternetConnect () == false || testConnect.Connected == false) {
 				this.gameObject.SetActive (false);
 			}
-			if (Testconnect.Connected == true) {
+			if (testConnect.Connected == true) {
 				// A null sprite or an empty or null store id also hides the image.
 				if (loadXmlImage.mySprite == null || loadXmlImage.GooglePlayId == string.Empty || loadXmlImage.GooglePlayId == null) 
 					this.gameObject.SetActive (false);
@@ -31,11 +31,11 @@ public class XmlImage : MonoBehaviour {
 			}
 		} else {
 			loadXmlImage = GameObject.Find ("LoadAdsApp").GetComponent<LoadXmlImage> ();
-			Testconnect = GameObject.Find ("LoadAdsApp").GetComponent<TestConnect> ();
-			if (Testconnect.InternetConnect () == false || Testconnect.Connected == false) {
+			testConnect = GameObject.Find ("LoadAdsApp").GetComponent<TestConnect> ();
+			if (testConnect.InternetConnect () == false || testConnect.Connected == false) {
 				this.gameObject.SetActive (false);
 			}
-			if (Testconnect.Connected == true) {
+			if (testConnect.Connected == true) {
 				if (loadXmlImage.mySpriteEnd == null || loadXmlImage.GooglePlayIdEnd == string.Empty || loadXmlImage.GooglePlayIdEnd == null ) 
 					this.gameObject.SetActive (false);
 				else

@@ -7,7 +7,7 @@ public class checkClearnDoneNNext : MonoBehaviour {
   private ClearDust[] myClearns;
   public GameObject myO;
   public int numOfDust = 1;
-  private int tempNum;
+  private int doneCount;
   private bool isshow;
   public Transform newPos;
   // Use this for initialization
@@ -21,10 +21,10 @@ public class checkClearnDoneNNext : MonoBehaviour {
   }
   public void OnShow () {
     if (isshow) return;
-    tempNum++;
+    doneCount++;
     // Every call before the count is reached is used up, so with numOfDust = 2 the first call does
     // nothing.
-    if (tempNum < numOfDust) return;
+    if (doneCount < numOfDust) return;
     myO.SetActive (true);
 
      // Passing a Transform lets iTween take its position as the target.
@@ -36,14 +36,14 @@ public class checkClearnDoneNNext : MonoBehaviour {
   /// began.
   /// </summary>
   private void onE () {
-    Drag temp = myO.GetComponent<Drag> () ;
-    if (temp != null) {
-      temp.setStartPoint(myO.transform.localPosition);
+    Drag drag = myO.GetComponent<Drag> () ;
+    if (drag != null) {
+      drag.setStartPoint(myO.transform.localPosition);
     }
   }
   private bool isClearnDone () {
-     foreach (ClearDust temp  in myClearns) {
-      if (temp != null) {
+     foreach (ClearDust dust  in myClearns) {
+      if (dust != null) {
         return false;
       }
     }

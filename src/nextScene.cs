@@ -45,9 +45,9 @@ public class nextScene : MonoBehaviour {
         S.sortingOrder += 10;
       }
       foreach (Transform g in transform) {
-        SpriteRenderer T = g.GetComponent<SpriteRenderer> ();
-        if (T != null) {
-          T.sortingOrder += 10;
+        SpriteRenderer sr = g.GetComponent<SpriteRenderer> ();
+        if (sr != null) {
+          sr.sortingOrder += 10;
         }
       }
       StartCoroutine (LoadLever());
