@@ -20,7 +20,6 @@ public class BATController : MonoBehaviour {
     private bool inTouch;
     private bool haveXP;
     private bool canStore;
-    private Vector3 startPos;
     // Use this for initialization
     void Start () {
         myParent = transform.parent;
@@ -39,7 +38,7 @@ public class BATController : MonoBehaviour {
         // store hint is hidden and only this component is removed; the item stays.
         if (canStore == true && transform.parent != myParent)
         {
-            hintStore.gameObject.SetActive(false);
+            hintStore.SetActive(false);
             Destroy(this);
         }
         // Once every child is gone, dragging, the collider and the store target are switched back
@@ -88,8 +87,7 @@ public class BATController : MonoBehaviour {
             Debug.Log("==============XP DIS============");
            
             GetComponent<Drag>().enabled = false;
-            startPos = GetComponent<Drag>().getStartPos();
-            iTween.MoveTo(gameObject, startPos, 1);
+            iTween.MoveTo(gameObject, GetComponent<Drag>().getStartPos(), 1);
                 collider2D.enabled = false;
                 haveXP = false;
             }

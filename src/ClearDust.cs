@@ -81,7 +81,7 @@ public class ClearDust : CanEraseable {
   /// unless DelMeWhenEnd removes it.
   /// </summary>
   private void onEnd () {
-    Destroy (checker.gameObject);
+    Destroy (checker);
     if (DelMeWhenEnd) Destroy (gameObject);
     if (canClear) {
       gameObject.SetActive (false);

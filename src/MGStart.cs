@@ -62,7 +62,7 @@ public class MGStart : MonoBehaviour {
   }
 
   private bool noActiveChild () {
-    foreach (Transform t in doorTrans.transform) {
+    foreach (Transform t in doorTrans) {
       if (t.gameObject.activeSelf ) {
         return false;
       }

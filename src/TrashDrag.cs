@@ -21,12 +21,12 @@ public class TrashDrag : MonoBehaviour {
       // Only empty bins catch, so each holds one item.
       if (transform.childCount == 0) {
         if (touchSound != null) AudioSource.PlayClipAtPoint(touchSound , Vector3.zero);
-        iTween.Stop (other.transform.gameObject);
+        iTween.Stop (other.gameObject);
         // The new tag keeps the item from being caught again.
         other.tag = "w";
         other.transform.parent = transform;
         // Centred on the bin and pushed one unit back in depth.
-        other.transform.position = transform.collider2D .bounds.center + new Vector3 (0 , 0 , 1);
+        other.transform.position = collider2D.bounds.center + new Vector3 (0 , 0 , 1);
       }
     }
   }

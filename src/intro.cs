@@ -5,8 +5,7 @@ public class intro : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
         // Needs an AudioSource on the same object. The intro sound starts after 1.5 seconds.
-        AudioSource audioSource = GetComponent<AudioSource>();
-        audioSource.PlayDelayed(1.5f);
+        GetComponent<AudioSource>().PlayDelayed(1.5f);
 	}
 	
 	// Update is called once per frame

@@ -39,10 +39,9 @@ public class nextScene : MonoBehaviour {
     if (!string.IsNullOrEmpty (nameLever)) {
       if (soundOnClick != null) AudioSource.PlayClipAtPoint (soundOnClick, transform.position);
       if (GetComponent<SpriteRenderer>() != null) {
-        SpriteRenderer S = GetComponent<SpriteRenderer>();
         // Lifts the button and its direct children 10 sorting steps so they draw above the rest
         // while it pulses.
-        S.sortingOrder += 10;
+        GetComponent<SpriteRenderer>().sortingOrder += 10;
       }
       foreach (Transform g in transform) {
         SpriteRenderer sr = g.GetComponent<SpriteRenderer> ();
@@ -73,12 +72,10 @@ public class nextScene : MonoBehaviour {
       iTween.ScaleTo(gameObject , iTween.Hash ("scale" , Vector3.one * 1.2f , "time" , 1 , "looptype" , iTween.LoopType.pingPong));
     yield return new WaitForSeconds (1);
     // Particles and objects tagged par are removed before the switch so none show during loading.
-    var temp = GameObject.FindGameObjectsWithTag ("par");
-    foreach (GameObject g in temp) {
+    foreach (GameObject g in GameObject.FindGameObjectsWithTag ("par")) {
       Destroy (g);
     }
-    var temp1 = FindObjectsOfType(typeof(ParticleSystem)) as ParticleSystem[];
-    foreach (ParticleSystem g in temp1) {
+    foreach (ParticleSystem g in FindObjectsOfType(typeof(ParticleSystem))) {
       Destroy (g.gameObject);
     }
     foreach (GameObject g in thing2Destroy) {
